@@ -1,0 +1,18 @@
+using Xamarin.Forms;
+
+namespace Controls
+{
+    class ButtonDelete_LineEntryAccelerate : Button
+    {
+        public EntryRefButtonAccelerate EntryAccelerate
+        {
+            set;get;
+        }
+
+        public StackLayout CurrentLineAccelerate
+        {
+            set;
+            get;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace Controls
+{
+    class ButtonNumberUI : Button
+    {
+        public int NumberUI
+        {
+            set;
+            get;
+        }
+    }
+}

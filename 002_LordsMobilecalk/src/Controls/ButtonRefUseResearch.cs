@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace Controls
+{
+    class ButtonRefUseResearch : ButtonRefResearch
+    {
+        public int CurrentLVLResearch
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace Controls
+{
+    class EntryRefButtonAccelerate : Entry
+    {
+        public ButtonAccelerate ReferenceButtonParent
+        {
+            set;
+            get;
+        }
+    }
+}

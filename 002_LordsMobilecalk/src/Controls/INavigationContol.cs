@@ -1,0 +1,8 @@
+using System;
+namespace Controls
+{
+    interface INavigationContol
+    {
+        Enum IdEvent { get; }
+    }
+}

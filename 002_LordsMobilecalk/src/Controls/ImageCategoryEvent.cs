@@ -1,0 +1,14 @@
+using System;
+using Xamarin.Forms;
+
+namespace Controls
+{
+    class ImageCategoryEvent : Image, INavigationContol
+    {
+        public Enum IdEvent
+        {
+            set;
+            get;
+        }
+    }
+}

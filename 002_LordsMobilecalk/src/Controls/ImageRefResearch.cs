@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace Controls
+{
+    class ImageRefResearch : Image
+    {
+        public string NameCategoryResearch
+        {
+            set;
+            get;
+        }
+    }
+}

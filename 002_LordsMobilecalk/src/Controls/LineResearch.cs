@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace Controls
+{
+    class LineResearch : StackLayout
+    {
+        public LineResearch() : base()
+        {
+        }
+    }
+}

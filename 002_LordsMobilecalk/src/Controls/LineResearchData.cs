@@ -1,0 +1,23 @@
+namespace Controls
+{
+    class LineResearchData : LineResearch
+    {
+        public Xamarin.Forms.Label LabelData_NameNextResearch
+        {
+            set;
+            get;
+        }
+
+        public Xamarin.Forms.Label LabelData_TimeNextResearch
+        {
+            set;
+            get;
+        }
+
+        public Xamarin.Forms.Label LabelData_PowerNextResearch
+        {
+            set;
+            get;
+        }
+    }
+}
