@@ -2,6 +2,7 @@ using Xamarin.Forms.Platform.Android;
 using LordsMobile_calk.AdMob;
 using Android.Gms.Ads;
 using LordsMobile_calk.Droid.implementation;
+[assembly: Xamarin.Forms.ExportRenderer(typeof(AdMobConrol), typeof(AdModRenderer))]
 namespace LordsMobile_calk.Droid.implementation
 {
     public class AdModRenderer : ViewRenderer<AdMobConrol, AdView>

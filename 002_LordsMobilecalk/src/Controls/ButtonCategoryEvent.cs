@@ -1,7 +1,7 @@
 using System;
 using Xamarin.Forms;
 
-namespace Controls
+namespace LordsMobile_calk.Controls
 {
     class ButtonCategoryEvent : Button, INavigationContol
     {

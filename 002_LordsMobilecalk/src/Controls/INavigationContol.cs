@@ -1,5 +1,5 @@
 using System;
-namespace Controls
+namespace LordsMobile_calk.Controls
 {
     interface INavigationContol
     {

@@ -1,4 +1,4 @@
-namespace Controls
+namespace LordsMobile_calk.Controls
 {
     class LineResearchData : LineResearch
     {

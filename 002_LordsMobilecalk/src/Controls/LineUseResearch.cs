@@ -1,6 +1,6 @@
 using Xamarin.Forms;
 
-namespace Controls
+namespace LordsMobile_calk.Controls
 {
     class LineUseResearch : LineResearchData
     {

@@ -94,7 +94,7 @@ namespace LordsMobile_calk.LocalizationLanguage
                 Page_Text_TitlePanelResultTrainingArm = GetTextForControl(textsDictionary, keyPageCalculatorArm, "Page_Text_TitlePanelResultTrainingArm"),
                 Page_Text_Parametrs_Points = GetTextForControl(textsDictionary, keyPageCalculatorArm, "Page_Text_Parametrs_Points"),
                 Page_Text_TitlePanelResultAllDesription = GetTextForControl(textsDictionary, keyPageCalculatorArm, "Page_Text_TitlePanelResultAllDesription"),
-                Page_Text_ParametrsPanelResultAllDesription_NameResources = GetTextForControl(textsDictionary, keyPageCalculatorArm, "Page_Text_ModePoints"),
+                Page_Text_ParametrsPanelResultAllDesription_NameResources = GetTextForControl(textsDictionary, keyPageCalculatorArm, "Page_Text_ParametrsPanelResultAllDesription_NameResources"),
                 Page_Text_ParametrsPanelResultAllDesription_CountResources = GetTextForControl(textsDictionary, keyPageCalculatorArm, "Page_Text_ParametrsPanelResultAllDesription_CountResources"),
                 Page_Text_Parametrs_Total = GetTextForControl(textsDictionary, keyPageCalculatorArm, "Page_Text_Parametrs_Total"),
             };

@@ -561,7 +561,7 @@ namespace LordsMobile_calk.Pages {
             foreach (var item in _listLabelsResultWorkingMod) {
                 columnIndex = 0;
 
-                item.Value.CreateDefaultTitleLabels (CreateLabelResult);
+                item.Value.CreateDefaultTitleLabels ((textLabel) => CreateLabelResult (textLabel));
                 // Formatting the enum key yields its name, "T1" to "T4".
                 item.Value.NameLBL.Text = string.Format ("{0}", item.Key);
                 item.Value.CountEntityLBL.HorizontalTextAlignment = TextAlignment.End;
@@ -747,14 +747,14 @@ namespace LordsMobile_calk.Pages {
             // This is the header row. Only its points caption is replaced here.
             ExtendLabelsResourceData nl = new ExtendLabelsResourceData ();
 
-            nl.CreateDefaultTitleLabels (CreateLabelResult);
+            nl.CreateDefaultTitleLabels ((textLabel) => CreateLabelResult (textLabel));
             nl.PointsLBL.Text = UserData.LanguageApp.CalculatorArm.Page_Text_Parametrs_Points;
             FillGridResultLabels (ref panelMain, nl, rowIndex, 0);
             rowIndex++;
 
             // The total line is placed above the sixteen per-type lines.
             _lineSumAll = new ExtendLabelsResourceData ();
-            _lineSumAll.CreateDefaultTitleLabels (CreateLabelResult);
+            _lineSumAll.CreateDefaultTitleLabels ((textLabel) => CreateLabelResult (textLabel));
             _lineSumAll.NameLBL.Text = UserData.LanguageApp.CalculatorArm.Page_Text_Parametrs_Total;
             _lineSumAll.SetDataZero ();
             FillGridResultLabels (ref panelMain, _lineSumAll, rowIndex, 0);
@@ -762,7 +762,7 @@ namespace LordsMobile_calk.Pages {
 
             foreach (var pair in _listLabelsResultTreningArm) {
                 foreach (var subPair in pair.Value) {
-                    subPair.Value.CreateDefaultTitleLabels (CreateLabelResult);
+                    subPair.Value.CreateDefaultTitleLabels ((textLabel) => CreateLabelResult (textLabel));
                     // The name is the tier enum name followed by the localized type name, e.g.
                     // "T2" and the infantry text.
                     subPair.Value.NameLBL.Text = string.Format ("{0} {1}", pair.Key, GetNameTypeArm (subPair.Key));

@@ -5,7 +5,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using LordsMobile_calk.settings;
-using LordsMobile_calk.UserData;
+using static LordsMobile_calk.UserData;
 
 namespace LordsMobile_calk.Pages
 {

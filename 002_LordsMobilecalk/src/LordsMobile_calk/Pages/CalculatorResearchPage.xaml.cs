@@ -5,7 +5,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Reflection;
 using LordsMobile_calk.MControls;
-using LordsMobile_calk.Model;
 using LordsMobile_calk.Controls;
 using static LordsMobile_calk.settings.ControlParametrs;
 

@@ -1,0 +1,88 @@
+// Stand-in for Google's mobile ads (Android.Gms.Ads). There is no ad network here, so every load
+// fails: an interstitial calls its listener's OnAdFailedToLoad, and a banner shows as a line
+// saying that no ad was loaded, with its unit id.
+using System;
+
+namespace Android.Gms.Ads
+{
+    public static class MobileAds
+    {
+        public static string AppId { get; private set; }
+
+        public static void Initialize(Android.Content.Context context, string appId)
+        {
+            AppId = appId;
+        }
+    }
+
+    public class AdRequest
+    {
+        public const int ErrorCodeNoFill = 3;
+
+        public class Builder
+        {
+            public AdRequest Build()
+            {
+                return new AdRequest();
+            }
+        }
+    }
+
+    public class AdSize
+    {
+        public AdSize(int width, int height)
+        {
+            Width = width;
+            Height = height;
+        }
+
+        public int Width { get; }
+        public int Height { get; }
+    }
+
+    public class AdListener
+    {
+        public virtual void OnAdClicked() { }
+        public virtual void OnAdClosed() { }
+        public virtual void OnAdFailedToLoad(int errorCode) { }
+        public virtual void OnAdLoaded() { }
+    }
+
+    public class AdView
+    {
+        public AdView(Android.Content.Context context) { }
+
+        public AdSize AdSize { get; set; }
+        public string AdUnitId { get; set; }
+        public bool IsLoaded { get; private set; }
+
+        public void LoadAd(AdRequest request)
+        {
+            IsLoaded = false;
+        }
+
+        public override string ToString()
+        {
+            return "[banner: no ad loaded, unit " + AdUnitId + "]";
+        }
+    }
+
+    public class InterstitialAd
+    {
+        public InterstitialAd(Android.Content.Context context) { }
+
+        public string AdUnitId { get; set; }
+        public AdListener AdListener { get; set; }
+        public bool IsLoaded { get; private set; }
+
+        public void LoadAd(AdRequest request)
+        {
+            Console.WriteLine("(interstitial ad " + AdUnitId + " requested: no ad loaded)");
+            Android.OS.Looper.Post(() => AdListener?.OnAdFailedToLoad(AdRequest.ErrorCodeNoFill));
+        }
+
+        public void Show()
+        {
+        }
+    }
+}
