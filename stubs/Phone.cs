@@ -62,6 +62,8 @@ namespace Android.StandIn
         /// <summary>Creates the launcher activity and calls its OnCreate, as Android does.</summary>
         public static void Start()
         {
+            // the app's own storage, which Android gives every app: FileWorker saves there
+            Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments, Environment.SpecialFolderOption.Create);
             MessagingCenter.Subscribe<Page, AlertArguments>(_subscriber, Page.AlertSignalName, (page, alert) => _alerts.Enqueue(alert));
             Type launcher = Assembly.GetExecutingAssembly().GetTypes()
                 .First(type => type.GetCustomAttribute<Android.App.ActivityAttribute>()?.MainLauncher == true);
@@ -128,7 +130,8 @@ namespace Android.StandIn
             else switch (view)
             {
                 case Label label:
-                    lines.AddRange((label.Text ?? "").Split('\n').Where(text => text.Trim() != ""));
+                    if (!string.IsNullOrWhiteSpace(label.Text))
+                        lines.Add(label.Text.Replace("\n", " "));
                     break;
                 case Entry entry:
                     lines.Add("[" + entry.Text + "]");
@@ -166,13 +169,13 @@ namespace Android.StandIn
             return lines;
         }
 
-        // Cells of one line each stand on one line; otherwise one cell after another.
+        // Cells side by side stand on one line while they are short; otherwise one after another.
         static IEnumerable<string> Join(List<List<string>> cells)
         {
             cells = cells.Where(cell => cell.Count > 0).ToList();
-            if (cells.All(cell => cell.Count == 1))
-                return cells.Count == 0 ? new string[0] : new[] { string.Join("  |  ", cells.Select(cell => cell[0])) };
-            return cells.SelectMany(cell => cell);
+            if (cells.Count < 2 || (cells.Any(cell => cell.Count > 1) && cells.Sum(cell => cell.Count) > 6))
+                return cells.SelectMany(cell => cell);
+            return new[] { string.Join("  |  ", cells.Select(cell => string.Join(" / ", cell))) };
         }
 
         static bool HiddenColumn(Grid grid, View child)

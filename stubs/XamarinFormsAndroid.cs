@@ -52,6 +52,8 @@ namespace Xamarin.Forms.Platform.Android
         protected void LoadApplication(Application application)
         {
             Application = application;
+            // the page is on screen now: what it sends the platform (alerts) goes out at once
+            application.MainPage.IsPlatformEnabled = true;
         }
     }
 
