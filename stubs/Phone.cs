@@ -1,8 +1,9 @@
 // Stand-in for the phone. Main starts the launcher activity as Android does, then shows the
-// current page in the terminal as text: labels, entries, switches, buttons and images (by resource
-// id); hidden views are left out. Each thing that can be tapped gets a number before it, and a
-// typed number taps it; q quits. Alerts are printed, and one with two buttons is answered by
-// typing. A view whose type has a registered renderer (a banner) is shown through that renderer.
+// current page in the terminal as text: labels (a red background marked so), entries, switches,
+// buttons and images (by resource id); hidden views are left out. Each thing that can be tapped
+// gets a number before it, and a typed number taps it; q quits. Alerts are printed, and one with
+// two buttons is answered by typing. A view whose type has a registered renderer (a banner) is
+// shown through that renderer.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -96,10 +97,12 @@ namespace Android.StandIn
             return true;
         }
 
-        /// <summary>Taps the first thing on the last screen whose line holds the text.</summary>
+        /// <summary>Taps the thing on the last screen whose line is the text, else the first that holds it.</summary>
         public static bool Tap(string text)
         {
-            int index = _taps.FindIndex(tap => tap.Key.Contains(text));
+            int index = _taps.FindIndex(tap => tap.Key == text);
+            if (index < 0)
+                index = _taps.FindIndex(tap => tap.Key.Contains(text));
             return index >= 0 && Tap(index + 1);
         }
 
@@ -131,7 +134,7 @@ namespace Android.StandIn
             {
                 case Label label:
                     if (!string.IsNullOrWhiteSpace(label.Text))
-                        lines.Add(label.Text.Replace("\n", " "));
+                        lines.Add(label.Text.Replace("\n", " ") + (label.BackgroundColor == Color.Red ? " (red)" : ""));
                     break;
                 case Entry entry:
                     lines.Add("[" + entry.Text + "]");
