@@ -34,7 +34,15 @@ namespace LordsMobile_calk.Tests
             return Phone.Screen();
         }
 
-        public static LocalizationLanguage.Language Texts => UserData.LanguageApp;
+        public static LocalizationLanguage.Language Texts
+        {
+            get
+            {
+                if (!_started)
+                    Start();
+                return UserData.LanguageApp;
+            }
+        }
 
         /// <summary>Goes to the start page and taps one of its buttons.</summary>
         public static string Open(string startButton)
