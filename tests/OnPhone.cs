@@ -69,10 +69,16 @@ namespace LordsMobile_calk.Tests
             return Phone.Screen();
         }
 
-        /// <summary>Selects the line, clears it with the keypad's "&lt;" and types the value.</summary>
+        /// <summary>Selects the line, then types the value as Keys does.</summary>
         public static string Type(string line, string value)
         {
             Tap(line);
+            return Keys(value);
+        }
+
+        /// <summary>Clears the selected line with the keypad's "&lt;" and types the value.</summary>
+        public static string Keys(string value)
+        {
             for (int i = 0; i < 12; i++)
                 Tap("<<>");
             foreach (char key in value)
