@@ -176,7 +176,7 @@ namespace Android.StandIn
         static IEnumerable<string> Join(List<List<string>> cells)
         {
             cells = cells.Where(cell => cell.Count > 0).ToList();
-            if (cells.Count < 2 || (cells.Any(cell => cell.Count > 1) && cells.Sum(cell => cell.Count) > 6))
+            if (cells.Count < 2 || cells.Any(cell => cell.Count > 3) || (cells.Any(cell => cell.Count > 1) && cells.Sum(cell => cell.Count) > 6))
                 return cells.SelectMany(cell => cell);
             return new[] { string.Join("  |  ", cells.Select(cell => string.Join(" / ", cell))) };
         }

@@ -110,6 +110,8 @@ namespace LordsMobile_calk.Tests
                 StandardOutputEncoding = Encoding.UTF8
             };
             start.Environment["HOME"] = home;
+            // a culture whose decimal mark is "."
+            start.Environment["LANG"] = "en_US.UTF-8";
             _process = Process.Start(start);
             Screen = Read();
         }
