@@ -47,6 +47,9 @@ namespace LordsMobile_calk.Tests
         /// <summary>Goes to the start page and taps one of its buttons.</summary>
         public static string Open(string startButton)
         {
+            // alerts that an earlier test left are dismissed, as a user would
+            while (Phone.Alert != null)
+                Phone.AnswerAlert(false);
             if (!Start().Contains("<" + Texts.PageStart.Button_Text_Exit + ">"))
                 Tap("[image Image.IconNavigationMenu.Home.png]");
             return Tap("<" + startButton + ">");
