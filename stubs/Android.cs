@@ -65,7 +65,7 @@ namespace Android.Content.Res
     public class Resources
     {
         // a phone of 1080 x 1920 pixels at 420 dpi
-        public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics { WidthPixels = 1080, HeightPixels = 1920, Density = 2.625f };
+        public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics { HeightPixels = 1920, Density = 2.625f };
     }
 }
 
@@ -73,7 +73,6 @@ namespace Android.Util
 {
     public class DisplayMetrics
     {
-        public int WidthPixels { get; set; }
         public int HeightPixels { get; set; }
         public float Density { get; set; }
     }

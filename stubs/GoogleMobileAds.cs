@@ -7,11 +7,8 @@ namespace Android.Gms.Ads
 {
     public static class MobileAds
     {
-        public static string AppId { get; private set; }
-
         public static void Initialize(Android.Content.Context context, string appId)
         {
-            AppId = appId;
         }
     }
 
@@ -32,12 +29,7 @@ namespace Android.Gms.Ads
     {
         public AdSize(int width, int height)
         {
-            Width = width;
-            Height = height;
         }
-
-        public int Width { get; }
-        public int Height { get; }
     }
 
     public class AdListener
@@ -45,7 +37,6 @@ namespace Android.Gms.Ads
         public virtual void OnAdClicked() { }
         public virtual void OnAdClosed() { }
         public virtual void OnAdFailedToLoad(int errorCode) { }
-        public virtual void OnAdLoaded() { }
     }
 
     public class AdView
@@ -54,11 +45,9 @@ namespace Android.Gms.Ads
 
         public AdSize AdSize { get; set; }
         public string AdUnitId { get; set; }
-        public bool IsLoaded { get; private set; }
 
         public void LoadAd(AdRequest request)
         {
-            IsLoaded = false;
         }
 
         public override string ToString()

@@ -26,8 +26,6 @@ namespace Xamarin.Forms
 
     public static class Forms
     {
-        public static bool IsInitialized { get; private set; }
-
         [Obsolete("Context is obsolete as of version 2.5. Please use a local context instead.")]
         public static Android.Content.Context Context { get; private set; }
 
@@ -38,7 +36,6 @@ namespace Xamarin.Forms
 #pragma warning restore CS0618
             Device.PlatformServices = new Platform.Android.AndroidPlatformServices();
             Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
-            IsInitialized = true;
         }
     }
 }
@@ -47,11 +44,8 @@ namespace Xamarin.Forms.Platform.Android
 {
     public class FormsAppCompatActivity : global::Android.App.Activity
     {
-        internal static Application Application { get; private set; }
-
         protected void LoadApplication(Application application)
         {
-            Application = application;
             // the page is on screen now: what it sends the platform (alerts) goes out at once
             application.MainPage.IsPlatformEnabled = true;
         }
