@@ -44,7 +44,7 @@ namespace LordsMobile_calk.Tests
             Tap("[image Image.menuResearch.economic.png]");
             Assert.Equal("Information: " + Research.Page_TextMessage_NotSetData, Phone.Alert);
             Phone.AnswerAlert(false);
-            Assert.Equal("<->(off)  |  [image Image.ImageIconResearch.economic.foodProduction.png]  |  0  |  0  |  <+>(off)  |  Производство еды 1/4 / Время:0d 0h 10m 0s  / Мощь: 10",
+            Assert.Equal("<->(off)  |  [image Image.ImageIconResearch.economic.foodProduction.png]  |  0  |  0  |  <+>(off)  |  Производство еды 1/4 / Время:0d 0h 10m 0s  / Мощь: 600000",
                 Line("[image Image.ImageIconResearch.economic.foodProduction.png]"));
             Assert.Contains("Добыча камня 1/3", Start());
         }
@@ -113,6 +113,8 @@ namespace LordsMobile_calk.Tests
             TapIn("foodProduction", "<+>");
             TapIn("foodProduction", "<+>");
             string total = Start().Split('\n')[1];
+            // 100 000 + 200 000 food
+            Assert.Contains("Еда: 0,3М  |", total);
             // 600 s + 2400 s at 150 %; 1 + 2 books
             Assert.Contains("Время: 0d 0h 33m 20s   |  Книги: 3  |", total);
             Assert.DoesNotContain("(red)", total);
@@ -122,7 +124,7 @@ namespace LordsMobile_calk.Tests
             TapIn("infantryHealth", "<+>");
             TapIn("infantryHealth", "<+>");
             // the second level of infantry health has no gold cost
-            Assert.Contains("Золото: 0,0М (red)  |  Мощь", Start().Split('\n')[1]);
+            Assert.Contains("Золото: 3,6М (red)  |  Мощь", Start().Split('\n')[1]);
             TapIn("infantryHealth", "<->");
             Assert.DoesNotContain("(red)", Start().Split('\n')[1]);
         }
@@ -136,8 +138,8 @@ namespace LordsMobile_calk.Tests
             TapIn("foodProduction", "<+>");
             TapIn("stoneProduction", "<+>");
             string list = Tap("<LIST>");
-            Assert.Contains("Производство еды 1/4  |  [5] <X>\nВремя изучения: 0d 0h 10m 0s   |  Мощь: 10\nПроизводство еды 2/4  |  [6] <X>\n"
-                + "Время изучения: 0d 0h 40m 0s   |  Мощь: 20\nДобыча камня 1/3  |  [7] <X>", list);
+            Assert.Contains("Производство еды 1/4  |  [5] <X>\nВремя изучения: 0d 0h 10m 0s   |  Мощь: 600000\nПроизводство еды 2/4  |  [6] <X>\n"
+                + "Время изучения: 0d 0h 40m 0s   |  Мощь: 1200000\nДобыча камня 1/3  |  [7] <X>", list);
 
             // stone needs food 1, so it goes too
             list = TapIn("Производство еды 1/4", "<X>");
