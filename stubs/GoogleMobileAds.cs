@@ -27,6 +27,9 @@ namespace Android.Gms.Ads
 
     public class AdSize
     {
+        // full width, height by the screen
+        public static readonly AdSize SmartBanner = new AdSize(-1, -2);
+
         public AdSize(int width, int height)
         {
         }
@@ -34,6 +37,7 @@ namespace Android.Gms.Ads
 
     public class AdListener
     {
+        public virtual void OnAdLoaded() { }
         public virtual void OnAdClicked() { }
         public virtual void OnAdClosed() { }
         public virtual void OnAdFailedToLoad(int errorCode) { }

@@ -8,7 +8,7 @@ namespace LordsMobile_calk.Tests
         [Fact]
         public void TheTotalIsTheSumOfCountTimesTimeAndFollowsTheLines()
         {
-            Open(Texts.PageStart.Button_Text_CalculatorAccelerate);
+            Assert.Contains("\n" + Texts.CalculatorAccelerate.Page_TitleText + "\n", Open(Texts.PageStart.Button_Text_CalculatorAccelerate));
             string total = Texts.Controls.Page_Text_NameResources_Time + ": ";
 
             Tap("<15m>");

@@ -10,7 +10,7 @@ namespace LordsMobile_calk.Tests
         public void EachButtonShowsItsPanelTitleThenItsTextsInOrder()
         {
             TextsPage_DescriptionCalculator texts = Texts.DescriptionCalculator;
-            Open(Texts.PageStart.Button_Text_HelpInfo);
+            Assert.Contains("\n" + texts.Page_TitleText + "\n", Open(Texts.PageStart.Button_Text_HelpInfo));
 
             AssertPanel(Tap("<" + texts.Button_Text_Research + ">"), texts.Page_Text_PanelCalcResearch_Title, texts.Page_Text_PanelCalcResearch_Description, texts.Page_Text_PanelCalcResearch_ButtonList);
             AssertPanel(Tap("<" + texts.Button_Text_Accelerate + ">"), texts.Page_Text_PanelCalcAccelerate_Title, texts.Page_Text_PanelCalcAccelerate_Description, texts.Page_Text_PanelCalcAccelerate_RemoveType);

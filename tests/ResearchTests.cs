@@ -1,3 +1,4 @@
+using System.IO;
 using Android.StandIn;
 using LordsMobile_calk.LocalizationLanguage;
 using Xunit;
@@ -165,6 +166,11 @@ namespace LordsMobile_calk.Tests
                 phone.Tap("Производство еды");
                 phone.Tap("<2>");
                 phone.Tap("<Настройки>");
+                // the storage refuses the save: a folder stands where the file goes
+                string file = Path.Combine(home, "Documents", "LordDataResearchValue");
+                Directory.CreateDirectory(file);
+                Assert.Contains("Не удалось сохранить данные.", phone.Tap("<Сохранить>"));
+                Directory.Delete(file);
                 Assert.Contains("Данные сохранены.", phone.Tap("<Сохранить>"));
             }
 

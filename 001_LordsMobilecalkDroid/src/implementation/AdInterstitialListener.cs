@@ -18,6 +18,12 @@ namespace LordsMobile_calk.Droid.implementation
 
         public Action AdFailed { get; set; }
 
+        public override void OnAdLoaded()
+        {
+            base.OnAdLoaded();
+            _interstitialAd.Show();
+        }
+
         public override void OnAdClicked()
         {
             base.OnAdClicked();

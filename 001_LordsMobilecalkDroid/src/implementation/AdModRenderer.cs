@@ -39,7 +39,7 @@ namespace LordsMobile_calk.Droid.implementation
 
                 var bannerAdView = new AdView(Context)
                 {
-                    AdSize = new AdSize(500, 32),
+                    AdSize = AdSize.SmartBanner,
                     AdUnitId = Element.AdUnitId,
                 };
 

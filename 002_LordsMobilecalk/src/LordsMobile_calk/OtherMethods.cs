@@ -20,31 +20,31 @@ namespace LordsMobile_calk
 
             return ParseIntToDate(time);
         }
-        public static string ParseIntToDate_andUseSpeedResearch(uint time, float speed)
+        public static string ParseIntToDate_andUseSpeedResearch(ulong time, float speed)
         {
             if (time == 0)
                 return "0d 0h 0m 0s";
 
             float remainder = time % speed;
             if (remainder == 0f)
-                time = (uint)(time / speed);
+                time = (ulong)(time / speed);
             else
-                time = (uint)(time / speed) + 1;
+                time = (ulong)(time / speed) + 1;
 
             return ParseIntToDate(time);
         }
 
-        public static string ParseIntToDate(uint time)
+        public static string ParseIntToDate(ulong time)
         {
-            uint seconds = time % 60;
-            uint minutes = (time - seconds) / 60 % 60;
-            uint hours = ((time - seconds) / 60 - minutes) / 60 % 24;
-            uint days = (((time - seconds) / 60 - minutes) / 60 - hours) / 24;
+            ulong seconds = time % 60;
+            ulong minutes = (time - seconds) / 60 % 60;
+            ulong hours = ((time - seconds) / 60 - minutes) / 60 % 24;
+            ulong days = (((time - seconds) / 60 - minutes) / 60 - hours) / 24;
             return days.ToString() + "d " +
                 hours.ToString() + "h " + minutes.ToString() + "m " + seconds.ToString() + "s ";
         }
 
-        public static string ParseNumberMillion(uint number)
+        public static string ParseNumberMillion(ulong number)
         {
             return string.Format("{0:0.0}М", number / 1000000d);
         }

@@ -64,6 +64,7 @@ namespace LordsMobile_calk.LocalizationLanguage
 
             CalculatorAccelerate = new TextsPage_CalculatorAccelerate()
             {
+                Page_TitleText = GetTextForControl(textsDictionary, keyPageCalculatorAccelerate, "Page_TitleText"),
                 Page_Text_Instruction = GetTextForControl (textsDictionary, keyPageCalculatorAccelerate, "Page_Text_Instruction"),
             };
 
@@ -136,6 +137,7 @@ namespace LordsMobile_calk.LocalizationLanguage
                 Page_TextMessage_ErrorLoadData = GetTextForControl(textsDictionary, keyPageResearch, "Page_TextMessage_ErrorLoadData"),
                 Page_TextMessage_CorrectLoadData = GetTextForControl(textsDictionary, keyPageResearch, "Page_TextMessage_CorrectLoadData"),
                 Page_TextMessage_CorrectSaveData = GetTextForControl(textsDictionary, keyPageResearch, "Page_TextMessage_CorrectSaveData"),
+                Page_TextMessage_ErrorSaveData = GetTextForControl(textsDictionary, keyPageResearch, "Page_TextMessage_ErrorSaveData"),
                 
                 Button_Text_Menu = GetTextForControl(textsDictionary, keyPageResearch, "Button_Text_Menu"),
                 Page_Text_ResearchMaxLVL = GetTextForControl(textsDictionary, keyPageResearch, "Page_Text_ResearchMaxLVL"),

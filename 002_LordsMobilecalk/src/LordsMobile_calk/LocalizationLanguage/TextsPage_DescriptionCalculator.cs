@@ -4,7 +4,7 @@ namespace LordsMobile_calk.LocalizationLanguage
     {
         private string _Page_TitleText;
 
-        public string Page_TitleText { set { _Page_TitleText = value; } }
+        public string Page_TitleText { get { return _Page_TitleText; } set { _Page_TitleText = value; } }
         public string Button_Text_Description { get; set; }
         public string Button_Text_Research { get; set; }
         public string Button_Text_Accelerate { get; set; }

@@ -29,6 +29,7 @@ namespace LordsMobile_calk.LocalizationLanguage
         public string Page_TitleText
         {
             get { return pageTitleText; }
+            set { pageTitleText = value; }
         }
 
         public string Page_Text_Instruction {get;set;}
@@ -122,6 +123,7 @@ namespace LordsMobile_calk.LocalizationLanguage
         public string Page_TextMessage_ErrorLoadData { get; set; }
         public string Page_TextMessage_CorrectLoadData { get; set; }
         public string Page_TextMessage_CorrectSaveData { get; set; }
+        public string Page_TextMessage_ErrorSaveData { get; set; }
 
         public string Button_Text_Menu { get; set; }
         public string Page_Text_ResearchMaxLVL { get; set; }

@@ -69,7 +69,7 @@ namespace LordsMobile_calk.Pages
         }
 
         /// <summary>
-        /// Rows: instruction, banner, kinds of speed-up, lines, total time.
+        /// Rows: title, instruction, banner, kinds of speed-up, lines, total time.
         /// </summary>
         private ScrollView CreatePanelData()
         {
@@ -96,6 +96,7 @@ namespace LordsMobile_calk.Pages
                     new RowDefinition { Height = GridLength.Auto },
                     new RowDefinition { Height = GridLength.Auto },
                     new RowDefinition { Height = GridLength.Auto },
+                    new RowDefinition { Height = GridLength.Auto },
                     new RowDefinition { Height = GridLength.Auto }
                 }
             };
@@ -103,6 +104,18 @@ namespace LordsMobile_calk.Pages
             panelScroll.Content = data;
 
             int rowIndex = 0;
+
+            Label lblTitle = new Label
+            {
+                Text = UserData.LanguageApp.CalculatorAccelerate.Page_TitleText,
+                BackgroundColor = ControlParametrs._contentBackgroundColor,
+                TextColor = Color.Yellow,
+                FontSize = 24,
+                Margin = new Thickness(5, 5),
+                VerticalTextAlignment = TextAlignment.Center,
+                HorizontalTextAlignment = TextAlignment.Center
+            };
+            data.Children.Add(lblTitle, 0, rowIndex); rowIndex++;
 
             Label lblInstruction = new Label
             {

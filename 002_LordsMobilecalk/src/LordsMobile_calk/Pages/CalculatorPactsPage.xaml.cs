@@ -88,7 +88,7 @@ namespace LordsMobile_calk.Pages
             {
                 Name = "*",
                 SetTime = "00:00:00:00",
-                CostReduction = 0,
+                CostReduction = 1,
                 Points = 0,
                 Res_eat = 0,
                 Res_stone = 0,
@@ -249,11 +249,11 @@ namespace LordsMobile_calk.Pages
 
             // create panel data
             nextRow = 1;
-            // The data panel sits in column 1 from row 1 and spans 5 rows, beside the speed, count
-            // and switch lines.
+            // The data panel sits in column 1 from row 1 and spans 4 rows, beside the settings
+            // title and the speed, count and switch lines.
             Grid panelData = CreatePanelDataAndMod();
             gridSettings.Children.Add(panelData, 1, nextRow);
-            Grid.SetRowSpan(panelData, 5);
+            Grid.SetRowSpan(panelData, 4);
 
             nextRow = 5;
             // create instriction user
@@ -802,16 +802,16 @@ namespace LordsMobile_calk.Pages
                 pact.LabelsResourceShowing.PointsLBL.Text = pact.Points.ToString();
 
                 // show cost task
-                pact.LabelsResourceShowing.Res_eatLBL.Text = OtherMethods.ParseNumberMillion((uint)((float)(pact.Res_eat * countPact) / pact.CostReduction));
-                pact.LabelsResourceShowing.Res_stoneLBL.Text = OtherMethods.ParseNumberMillion((uint)((float)(pact.Res_stone * countPact) / pact.CostReduction));
-                pact.LabelsResourceShowing.Res_woodLBL.Text = OtherMethods.ParseNumberMillion((uint)((float)(pact.Res_wood * countPact) / pact.CostReduction));
-                pact.LabelsResourceShowing.Res_oreLBL.Text = OtherMethods.ParseNumberMillion((uint)((float)(pact.Res_ore * countPact) / pact.CostReduction));
-                pact.LabelsResourceShowing.Res_goldLBL.Text = OtherMethods.ParseNumberMillion((uint)((float)(pact.Res_gold * countPact) / pact.CostReduction));
-                pact.LabelsResourceShowing.Res_animaLBL.Text = OtherMethods.ParseNumberMillion((uint)((float)(pact.Res_anima * countPact) / pact.CostReduction));
+                pact.LabelsResourceShowing.Res_eatLBL.Text = OtherMethods.ParseNumberMillion((ulong)((float)pact.Res_eat * countPact / pact.CostReduction));
+                pact.LabelsResourceShowing.Res_stoneLBL.Text = OtherMethods.ParseNumberMillion((ulong)((float)pact.Res_stone * countPact / pact.CostReduction));
+                pact.LabelsResourceShowing.Res_woodLBL.Text = OtherMethods.ParseNumberMillion((ulong)((float)pact.Res_wood * countPact / pact.CostReduction));
+                pact.LabelsResourceShowing.Res_oreLBL.Text = OtherMethods.ParseNumberMillion((ulong)((float)pact.Res_ore * countPact / pact.CostReduction));
+                pact.LabelsResourceShowing.Res_goldLBL.Text = OtherMethods.ParseNumberMillion((ulong)((float)pact.Res_gold * countPact / pact.CostReduction));
+                pact.LabelsResourceShowing.Res_animaLBL.Text = OtherMethods.ParseNumberMillion((ulong)((float)pact.Res_anima * countPact / pact.CostReduction));
 
                 // A zero product (no pacts, or no time set) shows the "no data" text instead of a
                 // time. A null result from the formatter shows as empty.
-                uint timeCreateCommand = countPact * pact.GetTime;
+                ulong timeCreateCommand = (ulong)countPact * pact.GetTime;
                 pact.LabelsResourceShowing.Res_timeLBL.Text = timeCreateCommand != 0 ? OtherMethods.ParseIntToDate_andUseSpeedResearch(timeCreateCommand, coefficientSpeedCreate) ?? "" : LanguageApp.CalculatorPacts.Page_Text_ParametrsNotData;
             }
 

@@ -625,11 +625,19 @@ namespace LordsMobile_calk.Pages
         /// <summary>
         /// Metod to event click on button save list researchs in data base platforms
         /// </summary>
-        private void Btn_SaveListResearchs_onClic(object sender, EventArgs e)
+        private async void Btn_SaveListResearchs_onClic(object sender, EventArgs e)
         {
             string data = OtherMethods.SerializeListResearchData(_listAllResearchs);
-            // Uses the same key as Btn_LoadListResearch_onClick. The two must match.
-            FileWorker.GetPlatform().SaveTextAsync("LordDataResearchValue", data);
+            try
+            {
+                // Uses the same key as Btn_LoadListResearch_onClick. The two must match.
+                await FileWorker.GetPlatform().SaveTextAsync("LordDataResearchValue", data);
+            }
+            catch
+            {
+                ShowMessage(UserData.LanguageApp.CalculatorResearch.Page_TextMessage_ErrorSaveData);
+                return;
+            }
 
             ShowMessage(UserData.LanguageApp.CalculatorResearch.Page_TextMessage_CorrectSaveData);
         }

@@ -67,7 +67,7 @@ namespace LordsMobile_calk.Pages
         }
 
         /// <summary>
-        /// Rows: the five buttons, the banner, the scrolling panel.
+        /// Rows: the page title, the five buttons, the banner, the scrolling panel.
         /// </summary>
         private void CreateContentPage()
         {
@@ -90,6 +90,7 @@ namespace LordsMobile_calk.Pages
                 {
                     new RowDefinition { Height = GridLength.Auto },
                     new RowDefinition { Height = GridLength.Auto },
+                    new RowDefinition { Height = GridLength.Auto },
                     new RowDefinition { Height = GridLength.Star }
                 }
             };
@@ -97,19 +98,32 @@ namespace LordsMobile_calk.Pages
             Content = contentGeneral;
 
             TextsPage_DescriptionCalculator texts = UserData.LanguageApp.DescriptionCalculator;
+            Label lblTitle = new Label
+            {
+                Text = texts.Page_TitleText,
+                BackgroundColor = ControlParametrs._contentBackgroundColor,
+                TextColor = Color.Yellow,
+                FontSize = 24,
+                Margin = new Thickness(5, 5),
+                VerticalTextAlignment = TextAlignment.Center,
+                HorizontalTextAlignment = TextAlignment.Center
+            };
+            contentGeneral.Children.Add(lblTitle, 0, 0);
+            Grid.SetColumnSpan(lblTitle, contentGeneral.ColumnDefinitions.Count);
+
             int columnIndex = 0;
-            contentGeneral.Children.Add(CreateButtonPanel(texts.Button_Text_Description, _panelsDescription.Description), columnIndex++, 0);
-            contentGeneral.Children.Add(CreateButtonPanel(texts.Button_Text_Research, _panelsDescription.Research), columnIndex++, 0);
-            contentGeneral.Children.Add(CreateButtonPanel(texts.Button_Text_Accelerate, _panelsDescription.Accelerate), columnIndex++, 0);
-            contentGeneral.Children.Add(CreateButtonPanel(texts.Button_Text_Pacts, _panelsDescription.Pacts), columnIndex++, 0);
-            contentGeneral.Children.Add(CreateButtonPanel(texts.Button_Text_Arm, _panelsDescription.Arm), columnIndex++, 0);
+            contentGeneral.Children.Add(CreateButtonPanel(texts.Button_Text_Description, _panelsDescription.Description), columnIndex++, 1);
+            contentGeneral.Children.Add(CreateButtonPanel(texts.Button_Text_Research, _panelsDescription.Research), columnIndex++, 1);
+            contentGeneral.Children.Add(CreateButtonPanel(texts.Button_Text_Accelerate, _panelsDescription.Accelerate), columnIndex++, 1);
+            contentGeneral.Children.Add(CreateButtonPanel(texts.Button_Text_Pacts, _panelsDescription.Pacts), columnIndex++, 1);
+            contentGeneral.Children.Add(CreateButtonPanel(texts.Button_Text_Arm, _panelsDescription.Arm), columnIndex++, 1);
 
             var banner_lbl = new LabelForBanner();
-            contentGeneral.Children.Add(banner_lbl, 0, 1);
+            contentGeneral.Children.Add(banner_lbl, 0, 2);
             Grid.SetColumnSpan(banner_lbl, contentGeneral.ColumnDefinitions.Count);
 
             var banner = new AdMobConrol { AdUnitId = AppConstants.AdMob_bannerDescriptionAppID };
-            contentGeneral.Children.Add(banner, 0, 1);
+            contentGeneral.Children.Add(banner, 0, 2);
             Grid.SetColumnSpan(banner, contentGeneral.ColumnDefinitions.Count);
 
             _panelDescription = new StackLayout
@@ -119,7 +133,7 @@ namespace LordsMobile_calk.Pages
                 Padding = 10
             };
             ScrollView scrollView = new ScrollView { Orientation = ScrollOrientation.Vertical, Content = _panelDescription };
-            contentGeneral.Children.Add(scrollView, 0, 2);
+            contentGeneral.Children.Add(scrollView, 0, 3);
             Grid.SetColumnSpan(scrollView, contentGeneral.ColumnDefinitions.Count);
         }
 

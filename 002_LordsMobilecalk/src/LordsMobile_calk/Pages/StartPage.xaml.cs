@@ -2,6 +2,7 @@ using LordsMobile_calk.AdMob;
 using LordsMobile_calk.LocalizationLanguage;
 using LordsMobile_calk.settings;
 using System;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -319,7 +320,7 @@ namespace LordsMobile_calk.Pages
             return imgLanguage;
         }
 
-        private void SwapLanguage()
+        private async Task SwapLanguage()
         {
             // Toggles between the two supported languages and shows the flag of the newly chosen
             // one. Any other value has no case here, so nothing changes except that the current
@@ -340,7 +341,7 @@ namespace LordsMobile_calk.Pages
                     }
             }
             
-            SaveSelectedLanguage();
+            await SaveSelectedLanguage();
         }
 
         private async void ShowDialogSwapLanguage()
@@ -349,19 +350,17 @@ namespace LordsMobile_calk.Pages
             // DisplayAlert returns true only for the accept (Continue) button.
             if (answer == true)
             {
-                this.SwapLanguage();
+                await this.SwapLanguage();
                 // The UI was built with the old language and is never rebuilt, so the process is
-                // ended and the new choice only shows on the next launch.
+                // ended once the choice is saved, and the new choice only shows on the next launch.
                 System.Diagnostics.Process.GetCurrentProcess().Kill();
             }
         }
 
-        private void SaveSelectedLanguage()
+        private async Task SaveSelectedLanguage()
         {
             string name = UserData.CurrentLanguageApp.ToString();
-            // The save is started but not awaited, so this returns before the text is necessarily
-            // written.
-            FileWorker.GetPlatform().SaveTextAsync(_nameFileSaveLanguage, name);
+            await FileWorker.GetPlatform().SaveTextAsync(_nameFileSaveLanguage, name);
         }
 
         private void CheckSavedLanguage()
