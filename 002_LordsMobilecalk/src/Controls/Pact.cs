@@ -68,13 +68,13 @@ namespace LordsMobile_calk.Controls
             {
                 string[] valSplits = value.Split(':');
 
-                uint valHour = uint.Parse(valSplits[0]);
-                uint valMinute = uint.Parse(valSplits[1]);
+                uint valDays = uint.Parse(valSplits[0]);
+                uint valHours = uint.Parse(valSplits[1]);
 
-                uint valSeconds = uint.Parse(valSplits[2]);
-                uint valMiliseconds = uint.Parse(valSplits[3]);
+                uint valMinutes = uint.Parse(valSplits[2]);
+                uint valSeconds = uint.Parse(valSplits[3]);
 
-                _seconds = ((((((valHour) * 24) + valMinute) * 60) + valSeconds) * 60) + valMiliseconds;
+                _seconds = ((((((valDays) * 24) + valHours) * 60) + valMinutes) * 60) + valSeconds;
             }
         }
 
