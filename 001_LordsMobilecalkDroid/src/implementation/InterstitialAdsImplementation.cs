@@ -11,23 +11,23 @@ namespace LordsMobile_calk.Droid.implementation
     public class InterstitialAdsImplementation : IAdMobInterstitialAds
     {
         [Obsolete]
-        public System.Threading.Tasks.Task Display(string adId)
+        public Task Display(string adId)
         {
             var displayTask = new TaskCompletionSource<bool>();
 
-            var AdIntersitial = new InterstitialAd(Forms.Context)
+            var interstitialAd = new InterstitialAd(Forms.Context)
             {
                 AdUnitId = adId,
             };
 
-            var velocitizeAdInterstitialListener =
-                new AdInterstitialListener(AdIntersitial)
+            var adInterstitialListener =
+                new AdInterstitialListener(interstitialAd)
                 {
                     AdClosed = () =>
                     {
                         if (displayTask != null)
                         {
-                            displayTask.TrySetResult(AdIntersitial.IsLoaded);
+                            displayTask.TrySetResult(interstitialAd.IsLoaded);
                             displayTask = null;
                         }
                     },
@@ -35,7 +35,7 @@ namespace LordsMobile_calk.Droid.implementation
                     {
                         if (displayTask != null)
                         {
-                            displayTask.TrySetResult(AdIntersitial.IsLoaded);
+                            displayTask.TrySetResult(interstitialAd.IsLoaded);
                             displayTask = null;
                         }
                     }
@@ -43,10 +43,10 @@ namespace LordsMobile_calk.Droid.implementation
 
 
             var requestbuilder = new AdRequest.Builder();
-            AdIntersitial.AdListener = velocitizeAdInterstitialListener;
-            AdIntersitial.LoadAd(requestbuilder.Build());
+            interstitialAd.AdListener = adInterstitialListener;
+            interstitialAd.LoadAd(requestbuilder.Build());
 
-            return Task.WhenAll(new Task[] { displayTask.Task });
+            return displayTask.Task;
 
         }
 
