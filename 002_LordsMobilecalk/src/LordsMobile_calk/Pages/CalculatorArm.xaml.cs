@@ -443,31 +443,31 @@ namespace LordsMobile_calk.Pages {
             rowIndex = 2;
             foreach (var pairTypeClassArm in _listSubsidiesEnteryes) {
                 columnIndex = 1;
-                // ll is only a ref placeholder. Both flags are false, so CreateLineSettins neither
-                // creates nor adds a label and keeps the entry built just above.
-                Label ll = new Label ();
+                // unusedLabel is only a ref placeholder. Both flags are false, so CreateLineSettins
+                // neither creates nor adds a label and keeps the entry built just above.
+                Label unusedLabel = new Label ();
                 MEntry entry = CreateEntryForPanel (UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma);
 
                 panel.Children.Add (
-                CreateLineSettins(ref ll, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma, false, false), columnIndex, rowIndex);
+                CreateLineSettins(ref unusedLabel, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma, false, false), columnIndex, rowIndex);
                 pairTypeClassArm.Value.Add (TypeArm.Infantry, entry);
                 columnIndex++;
 
                 entry = CreateEntryForPanel (UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma);
                 panel.Children.Add (
-                CreateLineSettins(ref ll, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma, false, false), columnIndex, rowIndex);
+                CreateLineSettins(ref unusedLabel, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma, false, false), columnIndex, rowIndex);
                 pairTypeClassArm.Value.Add (TypeArm.Shooter, entry);
                 columnIndex++;
 
                 entry = CreateEntryForPanel (UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma);
                 panel.Children.Add (
-                    CreateLineSettins(ref ll, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma, false, false), columnIndex, rowIndex);
+                    CreateLineSettins(ref unusedLabel, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma, false, false), columnIndex, rowIndex);
                 pairTypeClassArm.Value.Add (TypeArm.Cavalery, entry);
                 columnIndex++;
 
                 entry = CreateEntryForPanel (UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma);
                 panel.Children.Add (
-                    CreateLineSettins(ref ll, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma, false, false), columnIndex, rowIndex);
+                    CreateLineSettins(ref unusedLabel, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma, false, false), columnIndex, rowIndex);
                 pairTypeClassArm.Value.Add (TypeArm.Catapults, entry);
                 columnIndex++;
 
@@ -645,29 +645,29 @@ namespace LordsMobile_calk.Pages {
             rowIndex = 2;
             foreach (var pairTypeClassArm in _listTreingEnteryes) {
                 columnIndex = 1;
-                Label ll = new Label ();
+                Label unusedLabel = new Label ();
                 MEntry entry = CreateEntryForPanel (UIEntryNumbersControls.ModContols.ZeroToNineDelete);
 
                 panelMain.Children.Add (
-                CreateLineSettins(ref ll, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDelete, false, false), columnIndex, rowIndex);
+                CreateLineSettins(ref unusedLabel, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDelete, false, false), columnIndex, rowIndex);
                 pairTypeClassArm.Value.Add (TypeArm.Infantry, entry);
                 columnIndex++;
 
                 entry = CreateEntryForPanel (UIEntryNumbersControls.ModContols.ZeroToNineDelete);
                 panelMain.Children.Add (
-                CreateLineSettins(ref ll, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDelete, false, false), columnIndex, rowIndex);
+                CreateLineSettins(ref unusedLabel, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDelete, false, false), columnIndex, rowIndex);
                 pairTypeClassArm.Value.Add (TypeArm.Shooter, entry);
                 columnIndex++;
 
                 entry = CreateEntryForPanel (UIEntryNumbersControls.ModContols.ZeroToNineDelete);
                 panelMain.Children.Add (
-                    CreateLineSettins(ref ll, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDelete, false, false), columnIndex, rowIndex);
+                    CreateLineSettins(ref unusedLabel, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDelete, false, false), columnIndex, rowIndex);
                 pairTypeClassArm.Value.Add (TypeArm.Cavalery, entry);
                 columnIndex++;
 
                 entry = CreateEntryForPanel (UIEntryNumbersControls.ModContols.ZeroToNineDelete);
                 panelMain.Children.Add (
-                    CreateLineSettins(ref ll, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDelete, false, false), columnIndex, rowIndex);
+                    CreateLineSettins(ref unusedLabel, "", ref entry, UIEntryNumbersControls.ModContols.ZeroToNineDelete, false, false), columnIndex, rowIndex);
                 pairTypeClassArm.Value.Add (TypeArm.Catapults, entry);
                 columnIndex++;
 
@@ -745,11 +745,11 @@ namespace LordsMobile_calk.Pages {
             rowIndex++;
 
             // This is the header row. Only its points caption is replaced here.
-            ExtendLabelsResourceData nl = new ExtendLabelsResourceData ();
+            ExtendLabelsResourceData headerLine = new ExtendLabelsResourceData ();
 
-            nl.CreateDefaultTitleLabels ((textLabel) => CreateLabelResult (textLabel));
-            nl.PointsLBL.Text = UserData.LanguageApp.CalculatorArm.Page_Text_Parametrs_Points;
-            FillGridResultLabels (ref panelMain, nl, rowIndex, 0);
+            headerLine.CreateDefaultTitleLabels ((textLabel) => CreateLabelResult (textLabel));
+            headerLine.PointsLBL.Text = UserData.LanguageApp.CalculatorArm.Page_Text_Parametrs_Points;
+            FillGridResultLabels (ref panelMain, headerLine, rowIndex, 0);
             rowIndex++;
 
             // The total line is placed above the sixteen per-type lines.
@@ -814,7 +814,7 @@ namespace LordsMobile_calk.Pages {
 
         /// <summary>
         /// There are 11 rows: the title, then one caption and value pair per figure. Captions come
-        /// from l and values from _lineSumAllDescription.
+        /// from captionLine and values from _lineSumAllDescription.
         /// </summary>
         private Grid CreatePanelResultAllDescription () {
             Grid panelMain = new Grid {
@@ -849,9 +849,9 @@ namespace LordsMobile_calk.Pages {
             panelMain.Children.Add (title, columnIndex, rowIndex); Grid.SetColumnSpan (title, panelMain.ColumnDefinitions.Count);
             rowIndex++;
 
-            ExtendLabelsResourceData l = new ExtendLabelsResourceData ();
-            l.CreateDefaultTitleLabels (CreateLabelResult, 15);
-            l.NameLBL.Text = UserData.LanguageApp.CalculatorArm.Page_Text_ParametrsPanelResultAllDesription_NameResources;
+            ExtendLabelsResourceData captionLine = new ExtendLabelsResourceData ();
+            captionLine.CreateDefaultTitleLabels (CreateLabelResult, 15);
+            captionLine.NameLBL.Text = UserData.LanguageApp.CalculatorArm.Page_Text_ParametrsPanelResultAllDesription_NameResources;
 
             _lineSumAllDescription = new ExtendLabelsResourceData ();
             _lineSumAllDescription.CreateDefaultTitleLabels (CreateLabelResult, 15);
@@ -867,34 +867,34 @@ namespace LordsMobile_calk.Pages {
             _lineSumAllDescription.Res_goldLBL.HorizontalTextAlignment = TextAlignment.End;
             _lineSumAllDescription.Res_powerLBL.HorizontalTextAlignment = TextAlignment.End;
 
-            panelMain.Children.Add (l.NameLBL, 0, rowIndex);
+            panelMain.Children.Add (captionLine.NameLBL, 0, rowIndex);
             panelMain.Children.Add (_lineSumAllDescription.NameLBL, 1, rowIndex);
             rowIndex++;
-            panelMain.Children.Add (l.PointsLBL, 0, rowIndex);
+            panelMain.Children.Add (captionLine.PointsLBL, 0, rowIndex);
             panelMain.Children.Add (_lineSumAllDescription.PointsLBL, 1, rowIndex);
             rowIndex++;
-            panelMain.Children.Add (l.CountEntityLBL, 0, rowIndex);
+            panelMain.Children.Add (captionLine.CountEntityLBL, 0, rowIndex);
             panelMain.Children.Add (_lineSumAllDescription.CountEntityLBL, 1, rowIndex);
             rowIndex++;
-            panelMain.Children.Add (l.Res_timeLBL, 0, rowIndex);
+            panelMain.Children.Add (captionLine.Res_timeLBL, 0, rowIndex);
             panelMain.Children.Add (_lineSumAllDescription.Res_timeLBL, 1, rowIndex);
             rowIndex++;
-            panelMain.Children.Add (l.Res_eatLBL, 0, rowIndex);
+            panelMain.Children.Add (captionLine.Res_eatLBL, 0, rowIndex);
             panelMain.Children.Add (_lineSumAllDescription.Res_eatLBL, 1, rowIndex);
             rowIndex++;
-            panelMain.Children.Add (l.Res_stoneLBL, 0, rowIndex);
+            panelMain.Children.Add (captionLine.Res_stoneLBL, 0, rowIndex);
             panelMain.Children.Add (_lineSumAllDescription.Res_stoneLBL, 1, rowIndex);
             rowIndex++;
-            panelMain.Children.Add (l.Res_woodLBL, 0, rowIndex);
+            panelMain.Children.Add (captionLine.Res_woodLBL, 0, rowIndex);
             panelMain.Children.Add (_lineSumAllDescription.Res_woodLBL, 1, rowIndex);
             rowIndex++;
-            panelMain.Children.Add (l.Res_oreLBL, 0, rowIndex);
+            panelMain.Children.Add (captionLine.Res_oreLBL, 0, rowIndex);
             panelMain.Children.Add (_lineSumAllDescription.Res_oreLBL, 1, rowIndex);
             rowIndex++;
-            panelMain.Children.Add (l.Res_goldLBL, 0, rowIndex);
+            panelMain.Children.Add (captionLine.Res_goldLBL, 0, rowIndex);
             panelMain.Children.Add (_lineSumAllDescription.Res_goldLBL, 1, rowIndex);
             rowIndex++;
-            panelMain.Children.Add (l.Res_powerLBL, 0, rowIndex);
+            panelMain.Children.Add (captionLine.Res_powerLBL, 0, rowIndex);
             panelMain.Children.Add (_lineSumAllDescription.Res_powerLBL, 1, rowIndex);
             rowIndex++;
 
@@ -949,21 +949,21 @@ namespace LordsMobile_calk.Pages {
                     // If the new text no longer parses, the last character is dropped. For
                     // example, appending "6" to "429496729" gives "4294967296", which is above
                     // uint.MaxValue, so the text falls back to "429496729".
-                    if (!uint.TryParse (strResult, out uint res)) {
+                    if (!uint.TryParse (strResult, out _)) {
                         strResult = strResult.Substring (0, strResult.Length - 1);
                     }
 
                     break;
                 case UIEntryNumbersControls.ModContols.ZeroToNineDelete:
                     strResult = UIEntryNumbersControls.ChecEntryText (entry.Text, UIEntryNumbersControls.ModContols.ZeroToNineDelete, button);
-                    if (!uint.TryParse (strResult, out uint resT)) {
+                    if (!uint.TryParse (strResult, out _)) {
                         strResult = strResult.Substring (0, strResult.Length - 1);
                     }
 
                     break;
                 case UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma:
                     strResult = UIEntryNumbersControls.ChecEntryText (entry.Text, UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma, button);
-                    if (!float.TryParse (strResult, out float resTC)) {
+                    if (!float.TryParse (strResult, out _)) {
                         strResult = strResult.Substring (0, strResult.Length - 1);
                     }
 
