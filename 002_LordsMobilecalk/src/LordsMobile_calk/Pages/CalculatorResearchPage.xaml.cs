@@ -296,11 +296,11 @@ namespace LordsMobile_calk.Pages
                 case "academy":
                     entryText = UIEntryNumbersControls.ChecEntryText(_activeLineEntrySetBeginLVL.ComponentEntry.Text, UIEntryNumbersControls.ModContols.ZeroToNineDelete, button);
 
-                    if (int.TryParse(entryText, out int isAcademyLVL))
+                    if (int.TryParse(entryText, out int academyLVL))
                     {
                         // Academy input is clamped to 25. Example: typing 7 after 2 gives 27,
                         // which becomes 25.
-                        if (isAcademyLVL > 25)
+                        if (academyLVL > 25)
                         {
                             entryText = "25";
                         }
@@ -317,7 +317,7 @@ namespace LordsMobile_calk.Pages
 
                     entryText = UIEntryNumbersControls.ChecEntryText(_activeLineEntrySetBeginLVL.ComponentEntry.Text, UIEntryNumbersControls.ModContols.ZeroToNineDeleteComma, button);
 
-                    if (!float.TryParse(entryText, out float isSpeedResearch))
+                    if (!float.TryParse(entryText, out _))
                     {
                         entryText = entryText.Substring(0, entryText.Length - 1);
                     }
@@ -878,7 +878,6 @@ namespace LordsMobile_calk.Pages
                     HeightRequest = 104,
                     WidthRequest = 113
                 });
-            ;
             //Метка LVL
             Label labelCurrentLVL = new Label()
             {
@@ -1155,11 +1154,11 @@ namespace LordsMobile_calk.Pages
             bool change = false;
 
 
-            bool repit = false;
-            // Here repit means finished. The loop removes one level at a time until the checked
-            // level's requirements hold. It also ends once the research is back at its begin
-            // level, because the checks below are skipped there and the level counts as valid.
-            while (!repit)
+            bool finished = false;
+            // The loop removes one level at a time until the checked level's requirements hold.
+            // It also ends once the research is back at its begin level, because the checks below
+            // are skipped there and the level counts as valid.
+            while (!finished)
             {
                 bool correctConditionsResearch = true;
 
@@ -1230,7 +1229,7 @@ namespace LordsMobile_calk.Pages
                 }
                 else
                 {
-                    repit = true;
+                    finished = true;
                 }
             }
 
