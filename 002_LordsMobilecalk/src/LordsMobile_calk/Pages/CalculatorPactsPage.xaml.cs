@@ -638,11 +638,11 @@ namespace LordsMobile_calk.Pages
             // The keypad finds its target by layout position: the highlighted border's first child
             // is the horizontal line, and that line's second child is the entry. CreateLineSettins
             // must keep the order border → line → [label, entry], or this cast fails.
-            Entry activeEntry = (Entry)(((StackLayout)_activeLineSettings.Children[0] as StackLayout).Children[1]);
+            Entry activeEntry = (Entry)((StackLayout)_activeLineSettings.Children[0]).Children[1];
 
             Controls.ButtonNumberUI btn = sender as Controls.ButtonNumberUI;
 
-            int valueBtn = (sender as Controls.ButtonNumberUI).NumberUI;
+            int valueBtn = btn.NumberUI;
 
             // Backspace drops the last character. An emptied entry goes back to "0", so the parse
             // calls never see empty text from this path.
@@ -724,7 +724,7 @@ namespace LordsMobile_calk.Pages
 
             // Total seconds before scaling. "0:1:30:0" gives ((0 × 24 + 1) × 60 + 30) × 60 + 0 =
             // 5400.
-            uint timeTotalSecond = (uint)((float)(((days * 24 + hours) * 60 + mm) * 60 + ss) * coeeficintSpedCreating);
+            uint timeTotalSecond = (uint)((((days * 24 + hours) * 60 + mm) * 60 + ss) * coeeficintSpedCreating);
 
 
             // Splits whole seconds back into parts. 8100 s gives 0 s, 135 min → 15 min, 2 h, 0
@@ -762,7 +762,7 @@ namespace LordsMobile_calk.Pages
 
             // The speed percent, plus 10 when the bonus switch is on, becomes a multiplier. For
             // example, 40 with the bonus on gives (40 + 10) / 100 + 1 = 1.5.
-            coefficientSpeedCreate = ((float)(coefficientSpeedCreate + coefficientSpeedCreateRecherce) / 100) + 1;
+            coefficientSpeedCreate = ((coefficientSpeedCreate + coefficientSpeedCreateRecherce) / 100) + 1;
 
             // create default umbonds
             try
