@@ -277,9 +277,7 @@ namespace LordsMobile_calk.LocalizationLanguage
 
             using (StreamReader streamReader = new StreamReader(stream))
             {
-                string allText = "";
-
-                allText = streamReader.ReadToEnd();
+                string allText = streamReader.ReadToEnd();
 
                 allText = Regex.Replace(allText, @"[\r\n\t]", "");
 
@@ -296,12 +294,12 @@ namespace LordsMobile_calk.LocalizationLanguage
 
                     string lineCategoryPage = allText.Substring(0, catigoryPageEndSymbol + 1);
 
-                    int isEndFile = allText.IndexOf(',', catigoryPageEndSymbol);
+                    int indexNextPage = allText.IndexOf(',', catigoryPageEndSymbol);
 
-                    if (isEndFile == -1)
+                    if (indexNextPage == -1)
                         allText = "";
                     else
-                        allText = allText.Substring(isEndFile + 1).Trim();
+                        allText = allText.Substring(indexNextPage + 1).Trim();
 
                     int indexMark = lineCategoryPage.IndexOf(':');
                     string namePage = lineCategoryPage.Substring(0,indexMark);
